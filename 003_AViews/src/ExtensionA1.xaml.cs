@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using MEFDeploymentTest;
 
 namespace A.Views
 {
+    [ExportMyControlPlugin("ExtensionA1")]
     public partial class ExtensionA1 : UserControl
     {
         public ExtensionA1()

@@ -1,7 +1,9 @@
 using System.Windows.Controls;
+using MEFDeploymentTest;
 
 namespace A.Views
 {
+    [ExportMyControlPlugin("ExtensionA2")]
     public partial class ExtensionA2 : UserControl
     {
         public ExtensionA2()
