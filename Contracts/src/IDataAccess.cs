@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Contracts.Models;
+
+namespace Contracts
+{
+    public interface IDataAccess
+    {
+        IEnumerable<Contact> GetAllContacts();
+    }
+}
