@@ -25,22 +25,22 @@ namespace CALMENO.InvoiceModule
             _regionManager = regionManager;
             _viewRegistry = viewRegistry;
             this._view = view;
-             this._toolView = toolView;
+            this._toolView = toolView;
         }
         #region IModule Members
 
         public void Initialize()
         {
             // The shell must already have a region named "DesktopRegion" before this runs.
-            var _region = _regionManager.Regions["DesktopRegion"];
+            var region = _regionManager.Regions["DesktopRegion"];
             // Each Add gets its own docking window: two document views and two tool views, the
             // second of each built directly rather than by MEF.
-            _region.Add(_view);
+            region.Add(_view);
             RegionView regionView2 = new RegionView();
-            _region.Add((regionView2));
-            _region.Add(_toolView);
-            RegionToolView regionView3 = new RegionToolView();
-            _region.Add((regionView3));
+            region.Add(regionView2);
+            region.Add(_toolView);
+            RegionToolView toolView2 = new RegionToolView();
+            region.Add(toolView2);
         }
 
         #endregion

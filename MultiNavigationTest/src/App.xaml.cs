@@ -48,7 +48,7 @@ namespace MultiNavigationTest
         {
             try
             {
-                var errorMsg = string.Concat(e.ExceptionObject.Message + e.ExceptionObject.StackTrace);
+                var errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
                 // Double quotes and CRLF are replaced so the message stays inside the string
                 // literal passed to Eval.
                 errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");

@@ -87,8 +87,8 @@ namespace MultiNavigationTest
             {
                 // Overwrites any existing entry for the same URI rather than throwing on a
                 // duplicate key.
-                object addToCache = cache[result.Uri.OriginalString] = result.Content;
-                return new LoadResult(addToCache);
+                cache[result.Uri.OriginalString] = result.Content;
+                return new LoadResult(result.Content);
             }
             return null;
         }

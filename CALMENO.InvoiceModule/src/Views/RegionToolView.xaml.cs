@@ -75,7 +75,7 @@ namespace CALMENO.InvoiceModule.Views
         public DockingWindowItemType GetDockingWindowItemType(object item) {
             // Returns ToolWindow for every item, whatever its value, so the region hosts this view
             // as a tool window and the ToolWindow cast in Open can succeed.
-            return (DockingWindowItemType.ToolWindow);
+            return DockingWindowItemType.ToolWindow;
         }
 
         #endregion

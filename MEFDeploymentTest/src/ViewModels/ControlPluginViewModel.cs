@@ -27,7 +27,7 @@ namespace MEFDeploymentTest.ViewModels
                                                            {
                                                              // Reading Value is what constructs the control. The
                                                              // result itself is not needed.
-                                                             var dummy = spec.Value;
+                                                             _ = spec.Value;
                                                              OnPropertyChanged(() => UserControl);
                                                              ((DelegateCommand<object>) InstantiateCommand).
                                                                RaiseCanExecuteChanged();
