@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition;
+using ApplicationCommon;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.MefExtensions.Modularity;
@@ -20,7 +21,7 @@ namespace Modules.ContactsList
         {
             var contactsList = new ContactsList();
             // Throws if no region named "Mainregion" is registered when the module initializes.
-            var region = _regionManager.Regions["Mainregion"];
+            var region = _regionManager.Regions[Regions.MainRegion];
             region.Add(contactsList, "ContactsList");
             // Adding alone may leave the view hidden in single-active regions; activating shows
             // it.

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
+using ApplicationCommon;
 using Contracts;
 using MEFedMVVM.Common;
 using MEFedMVVM.Services.Contracts;
@@ -68,7 +69,7 @@ namespace Modules.ContactsList.ViewModels
                 _selectedContact = value;
                 // Every assignment notifies colleagues, including null and setting the same
                 // contact again.
-                _mediator.NotifyColleagues("ccc", _selectedContact);
+                _mediator.NotifyColleagues(MediatorMessages.CurrentContactChanged, _selectedContact);
                 OnPropertyChanged(() => SelectedContact);
             }
         }
